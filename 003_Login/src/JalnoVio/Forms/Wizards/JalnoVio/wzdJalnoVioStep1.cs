@@ -1,0 +1,82 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Windows.Forms;
+
+namespace JalnoVio.Forms.Wizards.JalnoVio
+{
+    public partial class wzdJalnoVioStep1 : Login.ControlLibrary.Controls.WizardForm
+    {
+        public frmWizard parentForm;
+        private List<Process> activeApps;
+
+        public wzdJalnoVioStep1()
+        {
+            InitializeComponent();
+        }
+
+        private void wzdJalnoVioStep1_Shown(object sender, EventArgs e)
+        {
+            // Marks the step done at once; Next is disabled again only while a listed program is
+            // running.
+            parentForm = (frmWizard)this.Parent.Parent;
+            parentForm.StepDone();
+
+            activeApps = findRunningApps();
+            if (activeApps.Count > 0)
+            {
+                List<string> displayList = new List<string>();
+                foreach(Process p in activeApps)
+                {
+                    displayList.Add(p.ProcessName);
+                }
+                this.gbOpenApps.Visible = true;
+                this.tbOpenApps.Lines = displayList.ToArray();
+                parentForm.DisableNext();
+            }
+        }
+
+       /// <summary>
+       /// Looks up processes by name without the ".exe" extension; only the first instance of each
+       /// name is kept.
+       /// </summary>
+       private List<Process> findRunningApps()
+        {
+            string[] appList = new string[]{"SessionMonitor", "Login JALDANIX Management Console", "Agent", "Login JALDANIX Analyzer"};
+            List<Process> retVal = new List<Process>();
+            foreach (string app in appList)
+            {
+                Process[] processes = Process.GetProcessesByName(app);
+                if(processes.Length > 0)    // = openInstance found
+                {
+                    retVal.Add(processes[0]);   // should only be 1, however just to be save index 0
+                }
+            }
+
+            return retVal;
+        }
+
+        /// <summary>
+        /// Only the first instance found per name is killed, so other instances with the same name
+        /// keep running.
+        /// </summary>
+        private void closeAppInstances(List<Process> procList)
+        {
+            foreach(Process proc in procList)
+            {
+                if(!proc.HasExited)  //shouldn't happen, still keep check
+                    proc.Kill();
+            }
+
+            // Next is enabled without checking again that the processes have ended.
+            tbOpenApps.Text = "";
+            parentForm.EnableNext();
+            btForceClose.Enabled = false;
+        }
+
+        private void btForceClose_Click(object sender, EventArgs e)
+        {
+            closeAppInstances(activeApps);
+        }
+    }
+}
