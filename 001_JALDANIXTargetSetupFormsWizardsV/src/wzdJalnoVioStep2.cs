@@ -4,7 +4,6 @@ using System.IO;
 using System.Collections.Generic;
 using System.Drawing;
 
-using JALDANIXTargetSetup.Logger;
 
 namespace JALDANIXTargetSetup.Forms.Wizards.VSItargetSetup
 {

@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.Security.Principal;
 using System.ComponentModel;
 
-using JALDANIXTargetSetup.Logger;
 
 namespace JALDANIXTargetSetup.Forms.Wizards.VSItargetSetup
 {

@@ -43,6 +43,7 @@ namespace JalnoVio.Forms.Wizards.JalnoVio
     }
 
     private void wzdJalnoVioStep3_Shown(object sender, EventArgs e) {
+      parentForm = (frmWizard)this.Parent.Parent;
       // A minimal setup cannot go back or auto-start the console. The checkbox is cleared before
       // the install starts, so finishInstall leaves PathToAutoStart empty.
       if (parentForm.IsMinimalSetup) {
