@@ -1,0 +1,181 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Login.ControlLibrary;
+using Login.ControlLibrary.Controls;
+using Xunit;
+
+namespace Tests
+{
+    public class ControlLibraryTests
+    {
+        class Page : AbstractSubForm
+        {
+            public bool Valid = true;
+            public override bool IsFormValid() { return Valid; }
+        }
+
+        static void Click(Control control)
+        {
+            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(control, new object[] { EventArgs.Empty });
+        }
+
+        static FormMain Menu(Form host)
+        {
+            FormMain menu = new FormMain();
+            string[][] items = { new[] { "Dashboard", "Overview", "Trends" }, new[] { "Account", "Users", "Profile" }, new[] { "About" } };
+            for (int i = 0; i < items.Length; i++)
+            {
+                MainMenuItem main = new MainMenuItem { Text = items[i][0], Name = items[i][0] };
+                foreach (string sub in items[i].Skip(1))
+                    main.SubMenu.Add(new SubMenuItem { Text = sub, Name = sub, ParentIndex = i });
+                menu.MenuItems.Add(main);
+            }
+            host.Controls.Add(menu);
+            host.Show();
+            Ui.Pump();
+            return menu;
+        }
+
+        [Fact]
+        public void FormMainFollowsTheMenu()
+        {
+            using (Form host = new Form())
+            {
+                FormMain menu = Menu(host);
+                Assert.Equal(100, menu.ActiveIndexHash);
+                Assert.Equal(new[] { "Dashboard" }, menu.MenuPath);
+                Assert.True(menu.MenuItems[0].Active);
+
+                var events = new List<string>();
+                menu.MenuItemPreChanged += s => events.Add("pre " + menu.MenuPath.Count);
+                menu.MenuItemChanged += s => { events.Add("changed " + string.Join("/", menu.MenuPath)); menu.LoadForm(new Page()); };
+
+                Click(menu.MenuItems[0].SubMenu[1]);
+                Assert.Equal(102, menu.ActiveIndexHash);
+                Assert.Equal(0, menu.ActiveIndex);
+                Assert.Equal(1, menu.ActiveSubIndex);
+                Assert.Equal(new[] { "Dashboard", "Trends" }, menu.MenuPath);
+                Assert.Equal(new[] { "pre 1", "changed Dashboard/Trends" }, events);
+                Assert.True(menu.MenuItems[0].SubMenu[1].Active);
+
+                menu.NavigateTo("Users");
+                Assert.Equal(201, menu.ActiveIndexHash);
+                Assert.Equal(new[] { "Account", "Users" }, menu.MenuPath);
+                Assert.False(menu.MenuItems[0].SubMenu[1].Active);
+                Assert.False(menu.MenuItems[0].Active);
+                Assert.True(menu.MenuItems[1].Active);
+                Assert.Contains(menu.LoadedForm, menu.pnlContent.Controls[2].Controls.Cast<Control>());
+
+                // A main item selects its first sub item.
+                Click(menu.MenuItems[0]);
+                Assert.Equal(101, menu.ActiveIndexHash);
+
+                ((Page)menu.LoadedForm).Valid = false;
+                menu.NavigateTo("About");
+                menu.NavigateTo("Profile");
+                Assert.Equal(101, menu.ActiveIndexHash);
+                Assert.Equal(new[] { "Dashboard", "Overview" }, menu.MenuPath);
+            }
+        }
+
+        [Fact]
+        public void WizardControlStepsThroughItsSteps()
+        {
+            using (Form host = new Form())
+            {
+                WizardControl wizard = new WizardControl();
+                wizard.WizardSteps.Add(new WizardStep("One", "One", null, true));
+                wizard.WizardSteps.Add(new WizardStep("Two", "Two", null, true, true));
+                wizard.WizardSteps.Add(new WizardStep("Three", "Three", null, false));
+                var seen = new List<string>();
+                wizard.WizardBeforeStepChanged += (s, current, next) => seen.Add(current + ">" + next + " active " + wizard.ActiveStep);
+                host.Controls.Add(wizard);
+                host.Show();
+                Ui.Pump();
+                Assert.Equal(2, wizard.ActiveStep);
+                Assert.Equal(System.Drawing.Color.White, wizard.Controls["Label2"].ForeColor);
+
+                Click(wizard.Controls["Label3"]);
+                Assert.Equal(2, wizard.ActiveStep);
+                Assert.True(wizard.Next());
+                Assert.False(wizard.Next());
+                Assert.Equal(3, wizard.ActiveStep);
+                Assert.True(wizard.Previous());
+                Assert.True(wizard.Previous());
+                Assert.False(wizard.Previous());
+                Assert.Equal(1, wizard.ActiveStep);
+                Assert.Equal(new[] { "0>2 active 0", "2>3 active 2", "3>2 active 3", "2>1 active 2" }, seen);
+
+                // Steps left behind become clickable.
+                Click(wizard.Controls["Label3"]);
+                Assert.Equal(3, wizard.ActiveStep);
+            }
+        }
+
+        [Fact]
+        public void ProgressBarsClampTheirValue()
+        {
+            var bar = new CleanProgressBar();
+            var round = new CleanRoundProgressBar();
+            bar.Value = 150;
+            round.Value = 150;
+            Assert.Equal(100, bar.Value);
+            Assert.Equal(100, round.Value);
+            bar.Value = -5;
+            round.Value = -5;
+            Assert.Equal(0, bar.Value);
+            Assert.Equal(0, round.Value);
+
+            bar.Minimum = 120;
+            round.Minimum = 120;
+            Assert.Equal(120, bar.Maximum);
+            Assert.Equal(120, round.Maximum);
+            Assert.Equal(120, bar.Value);
+            Assert.Equal(120, round.Value);
+            bar.Maximum = 50;
+            Assert.Equal(50, bar.Minimum);
+        }
+
+        [Fact]
+        public void ChartAndHeaderTakeTheirData()
+        {
+            var chart = new DashboardChart();
+            chart.SetValues(new[] { 3, 9, 4 });
+            chart.AddValue(7);
+            Assert.Equal(new[] { 3, 9, 4, 7 }, chart.Values);
+            Assert.Equal(9, Ui.Get<int>(chart, "MaxValue"));
+            chart.AddValue(12);
+            Assert.Equal(12, Ui.Get<int>(chart, "MaxValue"));
+
+            var header = new FormHeader();
+            header.SetPath(new[] { "Dashboard", "Trends" });
+            Assert.Equal(new[] { "Management Console", "Dashboard", "Trends" }, Ui.Get<string[]>(header, "sPath"));
+        }
+
+        [Fact]
+        public void ResolutionSelectListsTheScreenSizes()
+        {
+            var select = new ResolutionSelect();
+            ComboBox box = Ui.Get<ComboBox>(select, "cbResolutions");
+            string[] sizes = box.Items.Cast<string>().ToArray();
+            Screen screen = Screen.PrimaryScreen;
+            Assert.Contains(screen.Bounds.Width + "x" + screen.Bounds.Height, sizes);
+            Assert.Contains("1024x768", sizes);
+            var keys = sizes.Select(s => s.Split('x').Select(int.Parse).ToArray()).Select(p => p[0] * 10000 + p[1]).ToArray();
+            Assert.Equal(keys.OrderBy(k => k), keys);
+
+            int changes = 0;
+            select.TextChanged += (s, e) => changes++;
+            select.Text = "1234x567";
+            Assert.Equal("1234x567", select.Text);
+            Assert.Equal(sizes.Length + 1, box.Items.Count);
+            Assert.Equal(1, changes);
+            select.Text = "1024x768";
+            Assert.Equal(sizes.Length + 1, box.Items.Count);
+            Assert.Equal(2, changes);
+        }
+    }
+}
