@@ -297,9 +297,9 @@ namespace JalnoVio.Forms.Wizards.JalnoVio
             {
                 if (dInfo.IsReady == true)
                 {                   
-                    // Free space is read from the temp directory's drive, not the share's drive;
-                    // if no ready drive matches, free stays 0 and the check fails.
-                    if (dInfo.Name == tempDir)
+                    // Free space is read from the share's drive; if no ready drive matches,
+                    // free stays 0 and the check fails.
+                    if (dInfo.Name == drive)
                     {
                         // Vraag hoeveel GB ruimte er vrij is. We rekenen met GB
                         free = dInfo.AvailableFreeSpace / 1073741824;
