@@ -155,6 +155,28 @@ namespace Tests
             Assert.Equal(new[] { "Management Console", "Dashboard", "Trends" }, Ui.Get<string[]>(header, "sPath"));
         }
 
+        static System.Drawing.Color Pixel(Control control, int x, int y)
+        {
+            using (var bitmap = new System.Drawing.Bitmap(control.Width, control.Height))
+            {
+                control.DrawToBitmap(bitmap, new System.Drawing.Rectangle(0, 0, control.Width, control.Height));
+                return bitmap.GetPixel(x, y);
+            }
+        }
+
+        [Fact]
+        public void ActionButtonAndLineDrawTheirState()
+        {
+            var button = new ActionButton { Size = new System.Drawing.Size(110, 110), Text = "Select share" };
+            Assert.Equal(System.Drawing.Color.FromArgb(102, 102, 102).ToArgb(), Pixel(button, 100, 5).ToArgb());
+            button.Done = true;
+            Assert.Equal(System.Drawing.Color.FromArgb(204, 204, 204).ToArgb(), Pixel(button, 100, 5).ToArgb());
+
+            var line = new HorizontalLine { ForeColor = System.Drawing.Color.Red, BackColor = System.Drawing.Color.White };
+            Assert.Equal(System.Drawing.Color.Red.ToArgb(), Pixel(line, 100, 2).ToArgb());
+            Assert.Equal(System.Drawing.Color.White.ToArgb(), Pixel(line, 100, 0).ToArgb());
+        }
+
         [Fact]
         public void ResolutionSelectListsTheScreenSizes()
         {
