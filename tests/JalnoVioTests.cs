@@ -35,6 +35,8 @@ namespace Tests
             if (wizard != null && !wizard.IsDisposed)
                 wizard.Dispose();
             Directory.Delete(folder, true);
+            if (Directory.Exists(folder + "old"))
+                Directory.Delete(folder + "old", true);
         }
 
         void Open()
@@ -58,9 +60,14 @@ namespace Tests
         {
             Open();
             Button("btnNext").PerformClick();
-            ComboBox shares = Ui.Get<ComboBox>(Page<wzdJalnoVioStep2>(2), "txtJALDANIXShare");
-            shares.SelectedItem = shares.Items.Cast<Share>().Single(s => s.SharedPath == unc);
+            Choose(unc);
             Ui.Pump();
+        }
+
+        void Choose(string sharedPath)
+        {
+            ComboBox shares = Ui.Get<ComboBox>(Page<wzdJalnoVioStep2>(2), "txtJALDANIXShare");
+            shares.SelectedItem = shares.Items.Cast<Share>().Single(s => s.SharedPath == sharedPath);
         }
 
         [Fact]
@@ -93,18 +100,6 @@ namespace Tests
         public void SharePageChecksTheChosenShare()
         {
             Directory.CreateDirectory(folder + "old/_JALDANIX_Configuration");
-            try
-            {
-                CheckShares();
-            }
-            finally
-            {
-                Directory.Delete(folder + "old", true);
-            }
-        }
-
-        void CheckShares()
-        {
             OpenSharePage();
             var page = Page<wzdJalnoVioStep2>(2);
             Label description = Ui.Get<Label>(page, "lblErrDescription");
@@ -118,8 +113,7 @@ namespace Tests
             Assert.False(wizard.AddShortcuts);
 
             // A share holding an earlier installation is kept, with a warning.
-            ComboBox shares = Ui.Get<ComboBox>(page, "txtJALDANIXShare");
-            shares.SelectedItem = shares.Items.Cast<Share>().Single(s => s.SharedPath == unc + "old");
+            Choose(unc + "old");
             Assert.Equal("Existing VSIshare", description.Text);
             Assert.Equal(System.Drawing.Color.Orange, description.ForeColor);
             Assert.True(wizard.GetStep(2).Done);
