@@ -60,8 +60,8 @@ namespace Tests
         {
             Open();
             Button("btnNext").PerformClick();
+            Ui.WaitFor(() => Page<wzdJalnoVioStep2>(2).Visible);
             Choose(unc);
-            Ui.Pump();
         }
 
         void Choose(string sharedPath)
@@ -82,6 +82,7 @@ namespace Tests
                 var welcome = Page<wzdJalnoVioStep1>(1);
                 Assert.True(Ui.Get<GroupBox>(welcome, "gbOpenApps").Visible);
                 Assert.Contains("Agent", Ui.Get<TextBox>(welcome, "tbOpenApps").Lines);
+                Assert.False(Button("btnNext").Enabled);
 
                 Ui.Get<Button>(welcome, "btForceClose").PerformClick();
                 Assert.True(running.WaitForExit(5000));

@@ -151,11 +151,11 @@ namespace JalnoVio.Forms
                     f.Height = pnlFormContainer.Height;
                     f.FormBorderStyle = FormBorderStyle.None;
                     f.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-                    pnlFormContainer.Controls.Add(f);
-                    f.Visible = true;
+                    BeginInvoke(new MethodInvoker(delegate { f.Visible = true; }));
                     // Tag carries the wizard so the hosted page can reach it, for example to call
                     // StepDone or EnableCheckbox.
                     f.Tag = this;
+                    pnlFormContainer.Controls.Add(f);
 
                     // CheckBoxStatus is keyed by the 1-based step number. The checkbox is hidden
                     // above first, so a step with no saved entry, or one saved as not visible,
