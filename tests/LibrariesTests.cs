@@ -104,11 +104,18 @@ namespace Tests
             string ini = Path.GetTempFileName();
             GalviFen.WriteValue("A", "One", "1", ini);
             GalviFen.WriteValue("A", "Two", "2", ini);
+            GalviFen.WriteValue("A", "OldFour", "4", ini);
             GalviFen.WriteValue("B", "Three", "3", ini);
+            GalviFen.WriteValue("B", "Four", "4", ini);
 
             GalviFen.RemoveValue("Two", ini);
-            Assert.Equal(new[] { "One" }, GalviFen.GetKeys(ini, "A"));
+            Assert.Equal(new[] { "One", "OldFour" }, GalviFen.GetKeys(ini, "A"));
             Assert.Equal("3", GalviFen.GetValue("B", "Three", ini));
+
+            // The key's own line goes, not the one whose name merely contains it.
+            GalviFen.RemoveValue("Four", ini);
+            Assert.Equal(new[] { "One", "OldFour" }, GalviFen.GetKeys(ini, "A"));
+            Assert.Equal(new[] { "Three" }, GalviFen.GetKeys(ini, "B"));
 
             GalviFen.ClearSection("A", ini);
             Assert.Empty(GalviFen.GetKeys(ini, "A"));

@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using System.Text;
+using System.Text.RegularExpressions;
 namespace Login.Libraries.Reader {
     /// <summary>
     /// Static wrappers over the kernel32 profile functions plus a plain-text key removal; every
@@ -46,7 +47,8 @@ namespace Login.Libraries.Reader {
             var results = new List<string>();
 
             foreach (var entry in tab) {
-                if (!string.IsNullOrEmpty(entry)) {
+                // A line without "=", such as an entry cut off by the buffer, holds no key.
+                if (entry.Contains("=")) {
                     // Only the text before the first "=" is kept, so "Host=a=b" gives "Host".
                     results.Add(entry.Substring(0, entry.IndexOf("=")));
                 }
@@ -124,9 +126,10 @@ namespace Login.Libraries.Reader {
         /// <param name="keyName">Clé</param>
         public static void RemoveValue(string keyName, string filename) {
             var tmp = System.IO.File.ReadAllText(filename);
-            // Matches the first occurrence anywhere in the file, including inside section names or
-            // values, not only at a key.
-            var p = tmp.IndexOf(keyName);
+            // Matches the first line that defines the key: the name at the start of a line, then
+            // "=".
+            var match = Regex.Match(tmp, "(?m)^[ \\t]*" + Regex.Escape(keyName) + "[ \\t]*=");
+            var p = match.Success ? match.Index : -1;
             if (p != -1) {
                 var i = p;
                 keyName = "";
@@ -140,10 +143,9 @@ namespace Login.Libraries.Reader {
                 if (i < tmp.Length) {
                     keyName += "\n";
                 }
+                // Only that line is cut; when nothing matched, the file is rewritten unchanged.
+                tmp = tmp.Remove(p, keyName.Length);
             }
-            // Replace removes every identical copy of that line text, not just the first; when
-            // nothing matched, the file is rewritten unchanged.
-            tmp = tmp.Replace(keyName, null);
             System.IO.File.WriteAllText(filename, tmp);
         }
     }

@@ -32,7 +32,8 @@ namespace Login.Libraries.Reader
 
             foreach (String entry in tmp)
             {
-                if (!String.IsNullOrEmpty(entry))
+                // A line without "=", such as an entry cut off by the buffer, holds no key.
+                if (entry.Contains("="))
                 {
                     result.Add(entry.Substring(0, entry.IndexOf("=")));
                 }
