@@ -1,3 +1,5 @@
+using System.Diagnostics;
+using System.IO;
 using System.Windows.Forms;
 using JALDANIXTargetSetup.Forms;
 using JALDANIXTargetSetup.Forms.Wizards.VSItargetSetup;
@@ -33,26 +35,46 @@ namespace Tests
         }
 
         [Fact]
-        public void RunPageEnablesFinishAndClosesWhenAsked()
+        public void RunPageRunsTheScriptAndClosesWhenAsked()
         {
-            // Left checked, the wizard closes once the script has run.
-            var wizard = new frmWizard();
-            wizard.Show();
-            Ui.Pump();
-            Ui.Get<Button>(wizard, "btnNext").PerformClick();
-            Ui.WaitFor(() => wizard.IsDisposed || !wizard.Visible);
+            // A script stands where the run page looks for it and writes down its arguments.
+            string lib = Path.Combine(Application.StartupPath, "Lib");
+            string script = Path.Combine(lib, "JALDANIXTarget.cmd");
+            string args = Path.GetTempFileName();
+            Directory.CreateDirectory(lib);
+            File.WriteAllText(script, "#!/bin/sh\necho \"$@\" > " + args + "\n");
+            Process.Start("chmod", "+x " + script).WaitForExit();
+            try
+            {
+                // Left checked, the wizard closes once the script has run.
+                var wizard = new frmWizard();
+                wizard.Show();
+                Ui.Pump();
+                wizard.step2.chkFlash.Checked = false;
+                wizard.step2.txtGroup.Text = "Mide&Za";
+                Ui.Get<Button>(wizard, "btnNext").PerformClick();
+                Ui.WaitFor(() => wizard.IsDisposed || !wizard.Visible);
+                Assert.Equal("1 1 0 1 1 MideZa", File.ReadAllText(args).Trim());
+            }
+            finally
+            {
+                File.Delete(script);
+                File.Delete(args);
+            }
 
-            // Cleared, it stays open with Finish enabled.
-            using (wizard = new frmWizard())
+            // A script that cannot be started is reported, and the wizard stays open with Finish.
+            using (var wizard = new frmWizard())
             {
                 wizard.Show();
                 Ui.Pump();
                 Ui.Get<Button>(wizard, "btnNext").PerformClick();
                 var run = (wzdJalnoVioStep3)wizard.WizardSteps[1].LoadForm;
-                Ui.Get<CheckBox>(run, "checkBox1").Checked = false;
                 Ui.WaitFor(() => Ui.Get<Button>(wizard, "btnFinish").Enabled);
+                Ui.Pump();
                 Assert.True(wizard.Visible);
-                Assert.Equal(100, Ui.Get<ProgressBar>(run, "prgInstallProgress").Value);
+                Assert.True(Ui.Get<CheckBox>(run, "checkBox1").Checked);
+                Assert.StartsWith("The MideZa target installation failed", Ui.Get<Label>(run, "lblHdr1").Text);
+                Assert.Equal(0, Ui.Get<ProgressBar>(run, "prgInstallProgress").Value);
                 Assert.False(Ui.Get<Button>(wizard, "btnCancel").Enabled);
             }
         }

@@ -141,8 +141,8 @@ namespace JALDANIXTargetSetup.Forms.Wizards.VSItargetSetup
 
         /// <summary>
         /// Accepts only UNC paths, meaning text starting with two backslashes. The "\\localhost"
-        /// prefix is rejected so the share is named by a path other machines can reach. An empty or
-        /// null value fails first.
+        /// prefix, in any letter case, is rejected so the share is named by a path other machines
+        /// can reach. An empty or null value fails first.
         /// </summary>
         bool verifyVSIshare(string ValueToCheck)
         {
@@ -153,7 +153,7 @@ namespace JALDANIXTargetSetup.Forms.Wizards.VSItargetSetup
                 // "\\\\" in C# is the two-character prefix \\ that starts a UNC path.
                 if (ValueToCheck.StartsWith("\\\\"))
                 {
-                    if (ValueToCheck.StartsWith("\\\\localhost"))
+                    if (ValueToCheck.StartsWith("\\\\localhost", StringComparison.OrdinalIgnoreCase))
                     {
                         // VSIshare reference by localhost	
                         setError("VSIshare reference by localhost", "Please reference VSIshare by its actual network path, not localhost");

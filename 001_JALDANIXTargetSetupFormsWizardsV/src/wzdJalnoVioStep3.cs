@@ -36,20 +36,26 @@ namespace JALDANIXTargetSetup.Forms.Wizards.VSItargetSetup
 
         /// <summary>
         /// RunWorkerCompleted is raised on the UI thread, so the progress bar and wizard can be
-        /// updated here.
+        /// updated here. When the script could not be run, the failure is shown and the wizard
+        /// stays open.
         /// </summary>
         public void finishInstall(object sender, RunWorkerCompletedEventArgs e)
         {
             frmWizard frm = parentForm;
 
             prgInstallProgress.Style = ProgressBarStyle.Continuous;
-            prgInstallProgress.Value = 100;
+            prgInstallProgress.Value = e.Error == null ? 100 : 0;
 
             frm.EnableFinish();
 
+            if (e.Error != null)
+            {
+                frm.LogError(String.Format("Exception running the target installation: {0}", e.Error));
+                lblHdr1.Text = "The MideZa target installation failed: " + e.Error.Message;
+            }
             // This checkbox is read only after the script ends, so the user can change the choice
             // while it runs.
-            if (checkBox1.Checked)
+            else if (checkBox1.Checked)
             {
                 // Finish setup
                 frm.Close();
@@ -87,6 +93,7 @@ namespace JALDANIXTargetSetup.Forms.Wizards.VSItargetSetup
             // Blocking the worker thread here means finishInstall runs only after the script
             // exits.
             process.WaitForExit();
+            process.Dispose();
         }
 
         // Removes characters the command interpreter would treat as operators
