@@ -61,7 +61,10 @@ namespace Tests
                 Assert.Equal(new[] { "pre 1", "changed Dashboard/Trends" }, events);
                 Assert.True(menu.MenuItems[0].SubMenu[1].Active);
 
+                // Each load releases the panels of the load before.
+                Control holder = menu.LoadedForm.Parent;
                 menu.NavigateTo("Users");
+                Assert.True(holder.IsDisposed);
                 Assert.Equal(201, menu.ActiveIndexHash);
                 Assert.Equal(new[] { "Account", "Users" }, menu.MenuPath);
                 Assert.False(menu.MenuItems[0].SubMenu[1].Active);
@@ -78,6 +81,13 @@ namespace Tests
                 menu.NavigateTo("Profile");
                 Assert.Equal(101, menu.ActiveIndexHash);
                 Assert.Equal(new[] { "Dashboard", "Overview" }, menu.MenuPath);
+
+                // A sub index beyond its item's sub items, two selections back, is skipped.
+                ((Page)menu.LoadedForm).Valid = true;
+                menu.ActiveIndexHash = 105;
+                menu.ActiveIndexHash = 101;
+                menu.ActiveIndexHash = 202;
+                Assert.Equal(new[] { "Account", "Profile" }, menu.MenuPath);
             }
         }
 
@@ -112,6 +122,12 @@ namespace Tests
                 // Steps left behind become clickable.
                 Click(wizard.Controls["Label3"]);
                 Assert.Equal(3, wizard.ActiveStep);
+
+                // A new layout releases the labels it replaces.
+                Control old = wizard.Controls["Label1"];
+                wizard.PerformLayout();
+                Assert.True(old.IsDisposed);
+                Assert.NotNull(wizard.Controls["Label1"]);
             }
         }
 
@@ -136,7 +152,60 @@ namespace Tests
             Assert.Equal(120, bar.Value);
             Assert.Equal(120, round.Value);
             bar.Maximum = 50;
+            round.Maximum = 50;
             Assert.Equal(50, bar.Minimum);
+            Assert.Equal(50, bar.Value);
+            Assert.Equal(50, round.Value);
+        }
+
+        class Bar : CleanProgressBar
+        {
+            public List<System.Drawing.Rectangle> Invalidated = new List<System.Drawing.Rectangle>();
+            protected override void OnInvalidated(InvalidateEventArgs e) { Invalidated.Add(e.InvalidRect); base.OnInvalidated(e); }
+            public void PaintOn(System.Drawing.Graphics g) { OnPaint(new PaintEventArgs(g, ClientRectangle)); }
+        }
+
+        class Round : CleanRoundProgressBar
+        {
+            public void PaintOn(System.Drawing.Graphics g) { OnPaint(new PaintEventArgs(g, ClientRectangle)); }
+        }
+
+        [Fact]
+        public void ProgressBarsLeaveThePaintGraphicsUsable()
+        {
+            var bar = new Bar { Size = new System.Drawing.Size(200, 9) };
+            var round = new Round { Size = new System.Drawing.Size(100, 100) };
+            using (var bitmap = new System.Drawing.Bitmap(200, 100))
+            using (var g = System.Drawing.Graphics.FromImage(bitmap))
+            {
+                // The graphics belong to the caller, who goes on drawing with them.
+                bar.PaintOn(g);
+                g.Clear(System.Drawing.Color.White);
+                round.PaintOn(g);
+                g.Clear(System.Drawing.Color.White);
+            }
+        }
+
+        [Fact]
+        public void ProgressBarRepaintsWhatChanged()
+        {
+            using (Form host = new Form())
+            {
+                var bar = new Bar { Size = new System.Drawing.Size(300, 30), ShowPercentage = true, ShowValue = true };
+                host.Controls.Add(bar);
+                host.Show();
+                bar.Value = 80;
+                bar.Refresh();
+
+                // Lowering the value repaints the bar from the new end to the old one.
+                bar.Invalidated.Clear();
+                bar.Value = 20;
+                Assert.Contains(bar.Invalidated, r => r.Left <= 70 && r.Right >= 200 && r.Top <= 0);
+                // The value text under the bar, left of the percentage column, is repainted too.
+                var text = Ui.Get<System.Drawing.SizeF>(bar, "sAbsTextSize");
+                int left = 300 - (int)Ui.Get<System.Drawing.SizeF>(bar, "sTextSize").Width - 5 - (int)text.Width;
+                Assert.Contains(bar.Invalidated, r => r.Left <= left && r.Right >= left + text.Width && r.Bottom >= 30 && r.Top <= 30 - (int)text.Height);
+            }
         }
 
         [Fact]
@@ -153,6 +222,11 @@ namespace Tests
             var header = new FormHeader();
             header.SetPath(new[] { "Dashboard", "Trends" });
             Assert.Equal(new[] { "Management Console", "Dashboard", "Trends" }, Ui.Get<string[]>(header, "sPath"));
+            // The icon is shown once, however often the header is laid out.
+            header.Icon = new System.Drawing.Bitmap(40, 40);
+            header.PerformLayout();
+            header.PerformLayout();
+            Assert.Single(header.Controls.OfType<PictureBox>());
         }
 
         static System.Drawing.Color Pixel(Control control, int x, int y)

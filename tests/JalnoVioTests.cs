@@ -75,25 +75,29 @@ namespace Tests
         {
             string agent = Path.Combine(Path.GetTempPath(), "Agent");
             File.Copy("/bin/sleep", agent, true);
+            // Two instances, as in two user sessions: both are listed and both are ended.
             Process running = Process.Start(agent, "60");
+            Process second = Process.Start(agent, "60");
             try
             {
                 Open();
                 var welcome = Page<wzdJalnoVioStep1>(1);
                 Assert.True(Ui.Get<GroupBox>(welcome, "gbOpenApps").Visible);
-                Assert.Contains("Agent", Ui.Get<TextBox>(welcome, "tbOpenApps").Lines);
+                Assert.Equal(2, Ui.Get<TextBox>(welcome, "tbOpenApps").Lines.Count(l => l == "Agent"));
                 Assert.False(Button("btnNext").Enabled);
 
                 Ui.Get<Button>(welcome, "btForceClose").PerformClick();
                 Assert.True(running.WaitForExit(5000));
+                Assert.True(second.WaitForExit(5000));
                 Assert.Equal("", Ui.Get<TextBox>(welcome, "tbOpenApps").Text);
                 Assert.False(Ui.Get<Button>(welcome, "btForceClose").Enabled);
                 Assert.True(Button("btnNext").Enabled);
             }
             finally
             {
-                if (!running.HasExited)
-                    running.Kill();
+                foreach (Process p in new[] { running, second })
+                    if (!p.HasExited)
+                        p.Kill();
             }
         }
 
@@ -175,6 +179,11 @@ namespace Tests
             Assert.Equal("Remember me", optional.Text);
             Assert.False(optional.Checked);
             Assert.False(Button("btnPrevious").Enabled);
+
+            // A step added after the wizard opened can be shown.
+            wizard.AddStep("Extra step", "Extra", new WizardForm(), true, false);
+            Ui.Get<WizardControl>(wizard, "ctrWizardHeader").ActiveStep = 4;
+            Assert.Equal("Extra step", Ui.Get<Label>(wizard, "lblStepHeader").Text);
         }
     }
 }

@@ -162,7 +162,8 @@ namespace Login.ControlLibrary.Controls
             {
                 //Paint Active Background Colour
                 cText = Color.White;
-                g.FillRectangle(new SolidBrush(Color.FromArgb(102, 102, 102)), new Rectangle(0, 0, this.ClientRectangle.Width - iArrowWidth, this.ClientRectangle.Height));
+                using (SolidBrush fill = new SolidBrush(Color.FromArgb(102, 102, 102)))
+                    g.FillRectangle(fill, new Rectangle(0, 0, this.ClientRectangle.Width - iArrowWidth, this.ClientRectangle.Height));
 
                 GraphicsPath pActiveArrow = new GraphicsPath();
                 pActiveArrow.StartFigure();
@@ -171,7 +172,9 @@ namespace Login.ControlLibrary.Controls
                 pActiveArrow.AddLine(this.ClientRectangle.Width - iArrowWidth, (this.ClientRectangle.Height / 2) - 5, this.ClientRectangle.Width, this.ClientRectangle.Height / 2);
                 pActiveArrow.AddLine(this.ClientRectangle.Width, this.ClientRectangle.Height / 2, this.ClientRectangle.Width - iArrowWidth, (this.ClientRectangle.Height / 2) + 5);
                 pActiveArrow.CloseFigure();
-                g.FillPath(new SolidBrush(Color.FromArgb(102, 102, 102)), pActiveArrow);
+                using (SolidBrush fill = new SolidBrush(Color.FromArgb(102, 102, 102)))
+                    g.FillPath(fill, pActiveArrow);
+                pActiveArrow.Dispose();
             }
             else
             {
@@ -179,11 +182,13 @@ namespace Login.ControlLibrary.Controls
                 cText = Color.FromArgb(102, 102, 102);
                 // Inactive entries fill only the icon square, 25 x 25 at the default size. The
                 // hover fill starts 3 px to its right and is 129 px wide at 162 px.
-                g.FillRectangle(new SolidBrush(Color.FromArgb(102, 102, 102)), new Rectangle(0, 0, this.ClientRectangle.Height, this.ClientRectangle.Height));
+                using (SolidBrush fill = new SolidBrush(Color.FromArgb(102, 102, 102)))
+                    g.FillRectangle(fill, new Rectangle(0, 0, this.ClientRectangle.Height, this.ClientRectangle.Height));
 
                 //Check if Mouse Over Colour needed
                 if (MouseOver)
-                    g.FillRectangle(new SolidBrush(Color.FromArgb(252, 232, 197)), new Rectangle(this.ClientRectangle.Height + 3, 0, this.ClientRectangle.Width - this.ClientRectangle.Height - 3 - iArrowWidth, this.ClientRectangle.Height));
+                    using (SolidBrush hover = new SolidBrush(Color.FromArgb(252, 232, 197)))
+                        g.FillRectangle(hover, new Rectangle(this.ClientRectangle.Height + 3, 0, this.ClientRectangle.Width - this.ClientRectangle.Height - 3 - iArrowWidth, this.ClientRectangle.Height));
             }
 
             //Check if Icon Exists
@@ -197,7 +202,20 @@ namespace Login.ControlLibrary.Controls
             iLength = this.ClientRectangle.Width - iStartX - iArrowWidth;
             sf = new StringFormat();
             sf.LineAlignment = StringAlignment.Center;
-            g.DrawString(this.Text, this.Font, new SolidBrush(cText), new RectangleF(iStartX, 0, iLength, this.ClientRectangle.Height), sf);
+            using (SolidBrush text = new SolidBrush(cText))
+                g.DrawString(this.Text, this.Font, text, new RectangleF(iStartX, 0, iLength, this.ClientRectangle.Height), sf);
+            sf.Dispose();
+        }
+
+        protected override void OnResize(EventArgs e)
+        {
+            // The hover area follows the size, which is set only after the constructor built it.
+            if (rMouseTest != null)
+            {
+                rMouseTest.Reset();
+                rMouseTest.AddRectangle(new Rectangle(0, 0, this.ClientRectangle.Width - iArrowWidth, this.ClientRectangle.Height));
+            }
+            base.OnResize(e);
         }
 
         #endregion Painting Events
@@ -247,6 +265,8 @@ namespace Login.ControlLibrary.Controls
             {
                 components.Dispose();
             }
+            if (disposing)
+                rMouseTest.Dispose();
             base.Dispose(disposing);
         }
 

@@ -96,6 +96,8 @@ namespace Login.ControlLibrary.Controls
             // 10000 + height, so 1280x1024 gives 12801024 and sorts after 1280x720 at 12800720.
             _resolutionItems.Add(1024 * 10000 + 768, "1024x768");
             DEVMODE vDevMode = new DEVMODE();
+            // The API reads the structure's size from dmSize and fails while it is zero.
+            vDevMode.dmSize = (short)Marshal.SizeOf(typeof(DEVMODE));
             int i = 0;
             // Mode numbers count from 0. The call returns false after the last mode, which ends
             // the loop.

@@ -131,7 +131,8 @@ namespace Login.ControlLibrary.Controls
 
             //Check if Mouse Over or Active is True
             if (bMouseOver || bActive)
-                g.FillPath(new SolidBrush(Color.FromArgb(252, 232, 197)), pMouseArea);
+                using (SolidBrush highlight = new SolidBrush(Color.FromArgb(252, 232, 197)))
+                    g.FillPath(highlight, pMouseArea);
 
             //Check if Icon Exists
             if (iIcon != null)
@@ -144,7 +145,11 @@ namespace Login.ControlLibrary.Controls
             var f = bActive ? new Font(this.Font, FontStyle.Bold) : this.Font;
             // At the default width the text box runs from x 30 for 125 px and is centred
             // vertically only.
-            g.DrawString(this.Text, f, new SolidBrush(cText), new RectangleF(iTextX, 0, this.ClientRectangle.Width - iTextX, this.ClientRectangle.Height), sf);
+            using (SolidBrush text = new SolidBrush(cText))
+                g.DrawString(this.Text, f, text, new RectangleF(iTextX, 0, this.ClientRectangle.Width - iTextX, this.ClientRectangle.Height), sf);
+            sf.Dispose();
+            if (f != this.Font)
+                f.Dispose();
 
 
             // Called after the custom drawing so that Paint subscribers draw on top.
@@ -152,6 +157,18 @@ namespace Login.ControlLibrary.Controls
         }
 
         #endregion Paint Evemt
+
+        protected override void OnResize(EventArgs e)
+        {
+            // Once the constructor has built it, the hover area follows the size, such as the one
+            // the menu's layout gives.
+            if (pMouseArea.PointCount > 0)
+            {
+                pMouseArea.Reset();
+                pMouseArea.AddRectangle(new Rectangle(0, 0, this.ClientRectangle.Width - iArrowWidth, this.ClientRectangle.Height));
+            }
+            base.OnResize(e);
+        }
 
         // Mouse Control
         #region Mouse Control
@@ -197,6 +214,8 @@ namespace Login.ControlLibrary.Controls
             {
                 components.Dispose();
             }
+            if (disposing)
+                pMouseArea.Dispose();
             base.Dispose(disposing);
         }
         #endregion

@@ -103,14 +103,22 @@ namespace Login.ControlLibrary.Controls
             //Draw Dividing Line
             Pen p = new Pen(colorOrange);
             g.DrawLine(p, this.ClientRectangle.Width - p.Width, 0, this.ClientRectangle.Width - p.Width, this.ClientRectangle.Height);
+            p.Dispose();
 
             base.OnPaint(e);
         }
 
         protected override void OnLayout(LayoutEventArgs e)
         {
-            // Each layout pass rebuilds every label from WizardSteps.
+            // Each layout pass rebuilds every label from WizardSteps; the old labels and their
+            // fonts are released.
+            Control[] oldLabels = this.Controls.Cast<Control>().ToArray();
             this.Controls.Clear();
+            foreach (Control old in oldLabels)
+            {
+                old.Font.Dispose();
+                old.Dispose();
+            }
 
             int iItemX = 10;
             int iItemY = 10;

@@ -1,8 +1,9 @@
 /*
  * Stand-in for user32's EnumDisplaySettings, which ResolutionSelect calls: it reports the screen
- * sizes the X server lists through XRandR, one mode per size, and false past the last one. The
- * DEVMODE layout is the one ResolutionSelect.DEVMODE declares. Built by stubs/Stubs.csproj into
- * libuser32.so, which Mono finds by name next to the assembly.
+ * sizes the X server lists through XRandR, one mode per size, and false past the last one or when
+ * dmSize is not the size of DEVMODE. The DEVMODE layout is the one ResolutionSelect.DEVMODE
+ * declares. Built by stubs/Stubs.csproj into libuser32.so, which Mono finds by name next to the
+ * assembly.
  */
 #include <X11/Xlib.h>
 #include <X11/extensions/Xrandr.h>
@@ -23,7 +24,10 @@ int EnumDisplaySettings(const char *deviceName, int modeNum, DEVMODE *devMode)
 {
     int count = 0, found = 0;
     XRRScreenSize *sizes;
-    Display *display = XOpenDisplay(NULL);
+    Display *display;
+    /* As user32 does, the caller must give the structure's size in dmSize. */
+    if (devMode->dmSize != sizeof(DEVMODE)) return 0;
+    display = XOpenDisplay(NULL);
     if (!display) return 0;
     sizes = XRRSizes(display, DefaultScreen(display), &count);
     if (modeNum >= 0 && modeNum < count) {

@@ -99,7 +99,8 @@ namespace JalnoVio.Forms
         private void pnlControl_Paint(object sender, PaintEventArgs e)
         {
             // Border top
-            e.Graphics.DrawLine(new Pen(Color.FromArgb(204, 204, 204)),
+            using (Pen border = new Pen(Color.FromArgb(204, 204, 204)))
+                e.Graphics.DrawLine(border,
                 0,
                 0,
                 pnlControl.ClientRectangle.Width,
@@ -134,10 +135,8 @@ namespace JalnoVio.Forms
         {
             if (ctrWizardHeader.ActiveStep > 0)
             {
-                // This tests the form's own WizardSteps list, while the lines below read from the
-                // header control's list at the same position. The two lists stay aligned only
-                // while steps are not inserted or removed after load.
-                if (WizardSteps[ctrWizardHeader.ActiveStep - 1] != null)
+                // The header control's list holds every step, also those added after load.
+                if (ctrWizardHeader.WizardSteps[ctrWizardHeader.ActiveStep - 1] != null)
                 {
                     cbOptionalCheckbox.Visible = false;
                     this.lblStepHeader.Text = ctrWizardHeader.WizardSteps[ctrWizardHeader.ActiveStep - 1].Header;

@@ -153,10 +153,12 @@ namespace Login.ControlLibrary
             set
             {
                 // Lowering Maximum below Minimum drags Minimum down with it, keeping Minimum <=
-                // Maximum.
+                // Maximum, and a Value above the new Maximum is lowered to it.
                 if (value < iMinimum)
                     iMinimum = value;
                 iMaximum = value;
+                if (iValue > value)
+                    iValue = value;
 
                 bHasTextSize = false;
                 Invalidate();
@@ -182,7 +184,7 @@ namespace Login.ControlLibrary
             set
             {
                 if (value < 0)
-                    iMinimum = 0;
+                    value = 0;
                 // Raising Minimum above Maximum pushes Maximum up, and a Value left below the new
                 // Minimum is raised to it.
                 if (value > iMaximum)
@@ -234,7 +236,7 @@ namespace Login.ControlLibrary
                 // Partial redraw covers only the strip between the old and new bar ends, widened
                 // by iRedrawBorder. E.g. width 200 with a 30 px percentage column gives 170 px;
                 // going from 20 to 50 percent covers x 34..85, widened to 29..90.
-                if (bHasTextSize)
+                if (bHasTextSize && iMaximum > iMinimum)
                 {
                     float fOldPercent = (float)(iOldValue - iMinimum) / (iMaximum - iMinimum);
                     float fNewPercent = (float)(iValue - iMinimum) / (iMaximum - iMinimum);
@@ -259,7 +261,7 @@ namespace Login.ControlLibrary
 
                         // Create Bar Rectangle and only invalidate it
 
-                        Rectangle rBar = new Rectangle(iOldX, 0, iNewX - iOldX, ClientRectangle.Height);
+                        Rectangle rBar = new Rectangle(Math.Min(iOldX, iNewX), 0, Math.Abs(iNewX - iOldX), ClientRectangle.Height);
                         Invalidate(rBar);
 
                         // Redraw Percentage Location
@@ -273,11 +275,12 @@ namespace Login.ControlLibrary
 
                         if (bShowValue)
                         {
-                            // Uses the size measured at the last paint. It stays zero until the
-                            // value text has been painted once.
+                            // Uses the height measured at the last paint. It stays zero until the
+                            // value text has been painted once. The whole strip under the bar is
+                            // repainted, as the text ends left of the percentage column and may grow.
                             if (sAbsTextSize.Width > 0)
                             {
-                                Rectangle rAbsText = new Rectangle(ClientRectangle.Width - (int)sAbsTextSize.Width, ClientRectangle.Height - (int)sAbsTextSize.Height, (int)sAbsTextSize.Width, (int)sAbsTextSize.Height);
+                                Rectangle rAbsText = new Rectangle(0, ClientRectangle.Height - (int)sAbsTextSize.Height, ClientRectangle.Width, (int)sAbsTextSize.Height);
                                 Invalidate(rAbsText);
                             }
                         }
@@ -370,19 +373,22 @@ namespace Login.ControlLibrary
         /// </summary>
         protected override void OnFontChanged(EventArgs e)
         {
-            Graphics g = CreateGraphics();
-            sTextSize = g.MeasureString("100%", Font);
+            using (Graphics g = CreateGraphics())
+                sTextSize = g.MeasureString("100%", Font);
             bHasTextSize = true;
             Invalidate();
+            base.OnFontChanged(e);
         }
         protected override void OnResize(EventArgs e)
         {
             Invalidate();
+            base.OnResize(e);
         }
         protected override void OnPaint(PaintEventArgs e)
         {
             Graphics g = e.Graphics;
-            float fPercent = (float)(iValue - iMinimum) / (iMaximum - iMinimum);
+            // An empty range (Maximum equal to Minimum) shows an empty bar.
+            float fPercent = iMaximum > iMinimum ? (float)(iValue - iMinimum) / (iMaximum - iMinimum) : 0;
 
 
             int iPercentSpace = 0;
@@ -474,13 +480,12 @@ namespace Login.ControlLibrary
                 }
                 else
                     TextRenderer.DrawText(g, iValue.ToString(), Font,
-                    new Point(ClientRectangle.Width - iPercentSpace - (int)sAbsTextSize.Width, ClientRectangle.Height - iHeightAbsolute),
+                    new Point(ClientRectangle.Width - iPercentSpace - (int)g.MeasureString(iValue.ToString(), Font).Width, ClientRectangle.Height - iHeightAbsolute),
                     ForeColor);
             }
 
             #endregion ------------------------ Draw Absolute Text
             b.Dispose();
-            g.Dispose();
             
         }
         #endregion Events

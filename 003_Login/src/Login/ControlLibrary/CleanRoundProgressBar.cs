@@ -77,10 +77,13 @@ namespace Login.ControlLibrary
             }
             set
             {
-                // Lowering Maximum below Minimum drags Minimum down with it.
+                // Lowering Maximum below Minimum drags Minimum down with it, and a Value above
+                // the new Maximum is lowered to it.
                 if (value < iMinimum)
                     iMinimum = value;
                 iMaximum = value;
+                if (iValue > value)
+                    iValue = value;
 
                 Invalidate();
             }
@@ -105,7 +108,7 @@ namespace Login.ControlLibrary
             set
             {
                 if (value < 0)
-                    iMinimum = 0;
+                    value = 0;
                 // Raising Minimum above Maximum pushes Maximum up, and a Value below the new
                 // Minimum is raised to it.
                 if (value > iMaximum)
@@ -264,20 +267,24 @@ namespace Login.ControlLibrary
         }
         protected override void OnFontChanged(EventArgs e)
         {
-            Graphics g = CreateGraphics();
-            SizeF t = g.MeasureString("%100%", Font);
+            SizeF t;
+            using (Graphics g = CreateGraphics())
+                t = g.MeasureString("%100%", Font);
             rTextBox.Width = (int)t.Width;
             rTextBox.Height = (int)t.Height;
             bHasTextSize = true;
             Invalidate();
+            base.OnFontChanged(e);
         }
         protected override void OnResize(EventArgs e)
         {
             Invalidate();
+            base.OnResize(e);
         }
         protected override void OnPaint(PaintEventArgs e)
         {
-            float fPercent = (float)(iValue - iMinimum) / (iMaximum - iMinimum);
+            // An empty range (Maximum equal to Minimum) shows an empty ring.
+            float fPercent = iMaximum > iMinimum ? (float)(iValue - iMinimum) / (iMaximum - iMinimum) : 0;
             Graphics g = e.Graphics;
             g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
             g.PixelOffsetMode = System.Drawing.Drawing2D.PixelOffsetMode.HighQuality;
@@ -317,7 +324,8 @@ namespace Login.ControlLibrary
             path.AddArc(rForeBarInner, 270 + iUsedAngle, iUsedAngle * -1);
             path.CloseFigure();
 
-            g.FillPath(new System.Drawing.SolidBrush(ProgressbarForeColor), path);
+            using (Brush fore = new System.Drawing.SolidBrush(ProgressbarForeColor))
+                g.FillPath(fore, path);
             
             // Draw BackColor if not reached the max value
             if (iUsedAngle < 360 - iProgressBarInnerSpace)
@@ -334,7 +342,8 @@ namespace Login.ControlLibrary
                 bppath.AddArc(rForeBarInner, 270 - iOffset, (360 - iUsedAngle - iOffset * 2) * -1);
                 bppath.CloseFigure();
 
-                g.FillPath(new System.Drawing.SolidBrush(ProgressbarBackColor), bppath);
+                using (Brush back = new System.Drawing.SolidBrush(ProgressbarBackColor))
+                    g.FillPath(back, bppath);
                 bppath.Dispose();
             }
             
@@ -364,7 +373,6 @@ namespace Login.ControlLibrary
             #endregion ------------------------ Draw Percent Text
 
             path.Dispose();
-            g.Dispose();
 
         }
 

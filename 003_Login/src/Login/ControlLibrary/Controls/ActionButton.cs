@@ -81,15 +81,19 @@ namespace Login.ControlLibrary.Controls
             // A dark fill for open steps and a light fill for done steps, with white text over
             // both.
             if(!bDone)
-                canvas.FillRectangle(new SolidBrush(Color.FromArgb(102,102,102)),this.ClientRectangle);
+                using (SolidBrush fill = new SolidBrush(Color.FromArgb(102,102,102)))
+                    canvas.FillRectangle(fill,this.ClientRectangle);
             else
-                canvas.FillRectangle(new SolidBrush(Color.FromArgb(204,204,204)),this.ClientRectangle);
+                using (SolidBrush fill = new SolidBrush(Color.FromArgb(204,204,204)))
+                    canvas.FillRectangle(fill,this.ClientRectangle);
 
             if(Clicked)
-                canvas.FillRectangle(new SolidBrush(Color.FromArgb(30, 0, 0, 0)), this.ClientRectangle);
+                using (SolidBrush pressed = new SolidBrush(Color.FromArgb(30, 0, 0, 0)))
+                    canvas.FillRectangle(pressed, this.ClientRectangle);
 
             if(MouseOver)
-                canvas.DrawRectangle(new Pen(Color.FromArgb(120, 0, 0, 0)), new Rectangle(0, 0, ClientRectangle.Width-1, ClientRectangle.Height-1));
+                using (Pen hover = new Pen(Color.FromArgb(120, 0, 0, 0)))
+                    canvas.DrawRectangle(hover, new Rectangle(0, 0, ClientRectangle.Width-1, ClientRectangle.Height-1));
 
             Brush textBrush                 = new SolidBrush(Color.White);
             int startPosition               = 8;
@@ -120,6 +124,8 @@ namespace Login.ControlLibrary.Controls
                 // ascender and a descender.
                 rowPosition                 += (int)wordSize.Height - 5;
             }
+            wordFont.Dispose();
+            textBrush.Dispose();
 
             if(bDone)
                 canvas.DrawImage(Login.ControlLibrary.Properties.Resources.ICON_Done, new Point(ClientRectangle.Width-30, ClientRectangle.Height-30));
@@ -133,6 +139,7 @@ namespace Login.ControlLibrary.Controls
                 // outline.
                 Rectangle borderArea = new Rectangle(border, border, ClientRectangle.Width - ( border * 2) - 1, ClientRectangle.Height - (border * 2) - 1);
                 canvas.DrawRectangle(focuspen, borderArea);
+                focuspen.Dispose();
             }
         }
 

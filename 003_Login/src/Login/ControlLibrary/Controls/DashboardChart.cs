@@ -131,8 +131,10 @@ namespace Login.ControlLibrary.Controls
                 gp.AddLines(pPoints);
                 gp.CloseFigure();
 
-                g.FillPath(new SolidBrush(Color.FromArgb(76, 157, 195)), gp); 
+                using (SolidBrush area = new SolidBrush(Color.FromArgb(76, 157, 195)))
+                    g.FillPath(area, gp); 
             }
+            gp.Dispose();
             
             #region ------------------ Draw Unterteilungslinien
             //Draw Unterteilungslinien
@@ -160,6 +162,7 @@ namespace Login.ControlLibrary.Controls
             // area.
             g.DrawRectangle(p, new Rectangle(iLabelSpace, 0, ClientRectangle.Width - (int)p.Width - iLabelSpace,
                 ClientRectangle.Height - (int)p.Width));
+            p.Dispose();
             #endregion ------------- Draw Unterteilungslinien
 
             #region ------------------ Draw Time label
@@ -171,8 +174,9 @@ namespace Login.ControlLibrary.Controls
             // Create a new Size variable with the size of the measured string.
             SizeF MeasuredSize = e.Graphics.MeasureString(textYAxis, Font);
 
-            // Create a RectangleF with the dimensions of the drawing area.
-            RectangleF DrawArea = e.Graphics.VisibleClipBounds;
+            // Create a RectangleF with the dimensions of the whole control, not just the part being
+            // repainted.
+            RectangleF DrawArea = ClientRectangle;
 
             // Store the DrawArea size in a SizeF
             SizeF DrawAreaSize = DrawArea.Size;
@@ -186,6 +190,8 @@ namespace Login.ControlLibrary.Controls
                 0, DrawAreaSize.Height, iLabelSpace), sf);
 
             g.ResetTransform();
+            b.Dispose();
+            sf.Dispose();
             #endregion ------------- Draw Time label
 
             base.OnPaint(e);

@@ -50,10 +50,13 @@ namespace Login.ControlLibrary.Controls
 
 	    /// <summary>
 	    /// The logo is shown through a child PictureBox in a 165x40 box at (13,11). Normal size
-	    /// mode draws the image at its own size, clipped to that box.
+	    /// mode draws the image at its own size, clipped to that box. Each layout replaces the
+	    /// PictureBox of the one before.
 	    /// </summary>
 	    protected override void OnLayout(LayoutEventArgs e)
 	    {
+		    foreach (PictureBox old in Controls.OfType<PictureBox>().ToArray())
+			    old.Dispose();
 		    if (_Icon != null)
 		    {
 				PictureBox Icon = new PictureBox();
@@ -98,7 +101,9 @@ namespace Login.ControlLibrary.Controls
 		    g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
 		    // The title is centred vertically at x 65. With Height 60 and a text height of 32, y
 		    // is 14.
-		    g.DrawString(_Header, hFont, new SolidBrush(Color.Black), new RectangleF(65, (Height / 2) - (hFontSize.Height / 2), hFontSize.Width, hFontSize.Height));
+		    g.DrawString(_Header, hFont, Brushes.Black, new RectangleF(65, (Height / 2) - (hFontSize.Height / 2), hFontSize.Width, hFontSize.Height));
+		    hFont.Dispose();
+		    hFontPen.Dispose();
 
 		    // draw path if not empty
 		    if (sPath.Length > 0)
@@ -124,7 +129,7 @@ namespace Login.ControlLibrary.Controls
 						Arrow.AddLine(iCurrentPos, ClientRectangle.Height / 2 - iArrowWidth, iCurrentPos + iArrowWidth, ClientRectangle.Height / 2);
 						Arrow.AddLine(iCurrentPos + iArrowWidth, ClientRectangle.Height/2, iCurrentPos, ClientRectangle.Height/2 + iArrowWidth);
 						Arrow.CloseFigure();
-						g.FillPath(new SolidBrush(Color.Black), Arrow);
+						g.FillPath(Brushes.Black, Arrow);
 				        Arrow.Dispose();
 				    }
 
@@ -134,7 +139,9 @@ namespace Login.ControlLibrary.Controls
 				    SizeF hTextSize = g.MeasureString(Item, hPathFont);
                     StringFormat stringFormat = new StringFormat();
                     stringFormat.LineAlignment = StringAlignment.Center;
-				    g.DrawString(Item, hPathFont, new SolidBrush(Color.FromArgb(102, 102, 102)), new RectangleF(iCurrentPos, 0, hTextSize.Width, ClientRectangle.Height), stringFormat);
+                    using (SolidBrush pathBrush = new SolidBrush(Color.FromArgb(102, 102, 102)))
+				        g.DrawString(Item, hPathFont, pathBrush, new RectangleF(iCurrentPos, 0, hTextSize.Width, ClientRectangle.Height), stringFormat);
+                    stringFormat.Dispose();
 
                     // shift position
 				    iCurrentPos += (int)hTextSize.Width;
@@ -160,8 +167,11 @@ namespace Login.ControlLibrary.Controls
                         stringFormat.LineAlignment = StringAlignment.Center;
                         g.FillRectangle(redBrush, System.Drawing.Rectangle.Round(Rectangle));
 					    g.DrawString(licenseExpiry, hLicenseFont, Brushes.Blue, Rectangle, stringFormat);
+                        redBrush.Dispose();
+                        stringFormat.Dispose();
                     }
 				}
+				hPathFont.Dispose();
 		    }
 
 		    base.OnPaint(e);

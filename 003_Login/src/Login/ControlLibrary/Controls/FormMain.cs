@@ -169,7 +169,7 @@ namespace Login.ControlLibrary.Controls
                         lMenuItems[iActiveIndexSub].SubMenu[iActiveSubIndexSub].Active = false;
                     }
 
-                    if (iOldActiveIndexSub > -1 && iOldActiveSubIndexSub > -1 && lMenuItems[iOldActiveIndexSub].SubMenu.Count > iActiveSubIndexSub)
+                    if (iOldActiveIndexSub > -1 && iOldActiveSubIndexSub > -1 && lMenuItems[iOldActiveIndexSub].SubMenu.Count > iOldActiveSubIndexSub)
                     {
                         lMenuItems[iOldActiveIndexSub].SubMenu[iOldActiveSubIndexSub].Active = false;
                     }
@@ -197,17 +197,20 @@ namespace Login.ControlLibrary.Controls
                     {
                         lMenuItems[0].Active = true;
                         iActiveIndex = 0;
+                        iActiveIndexHash = 100;
                     }
                     else
                     {
                         lMenuItems[lMenuItems.Count - 1].Active = true;
                         iActiveIndex = lMenuItems.Count - 1;
+                        iActiveIndexHash = lMenuItems.Count * 100;
                     }
 
-                    if (iNewActiveSubIndexSub > -1 && lMenuItems[iNewActiveIndexSub].SubMenu.Count > iNewActiveSubIndexSub)
+                    // A main part out of range selects the first or last item, without a sub item.
+                    if (ActiveSubIndex > -1 && lMenuItems[ActiveIndex].SubMenu.Count > ActiveSubIndex)
                     {
                         // Set subindex
-                        lMenuItems[iNewActiveIndexSub].SubMenu[iNewActiveSubIndexSub].Active = true;
+                        lMenuItems[ActiveIndex].SubMenu[ActiveSubIndex].Active = true;
                     }
 
                     // Path and content are prepared before MenuItemChanged fires, so handlers read
@@ -470,7 +473,7 @@ namespace Login.ControlLibrary.Controls
             int iCurIdx = ActiveIndexHash / 100 - 1;
             if (iCurIdx + 1 != iActiveIdx)
             {
-                iOldActiveSubIndex = iActiveSubIndex;
+                iOldActiveSubIndex = ActiveSubIndex;
                 iActiveSubIndex = -1;
 
                 // Unselect all other submenu items
@@ -500,6 +503,7 @@ namespace Login.ControlLibrary.Controls
             Graphics g = e.Graphics;
             // Separator at MainMenuWidth + 5, running from the top to 60 px above the bottom.
             g.DrawLine(aPen, MainMenuWidth + 5, 0, MainMenuWidth + 5, ClientRectangle.Height - 60);
+            aPen.Dispose();
 
             base.OnPaint(e);
         }
@@ -628,6 +632,9 @@ namespace Login.ControlLibrary.Controls
                 LoadedForm.Close();
             }
             pnlContent.Controls.Clear();
+            // The strips and the holder of the last load are released, with the old form in it.
+            foreach (Panel pOld in pLoadPanels)
+                pOld.Dispose();
 
             #region Create panels providing minsize and min size maximize
 
@@ -670,7 +677,10 @@ namespace Login.ControlLibrary.Controls
 
             xpMax.Controls.Add(FormToLoad);
             pnlContent.Controls.Add(xpMax);
+            pLoadPanels = new[] { xpMin, yPnlMin, xpMax };
         }
+
+        private Panel[] pLoadPanels = { };
 
         protected override void Dispose(bool disposing)
         {

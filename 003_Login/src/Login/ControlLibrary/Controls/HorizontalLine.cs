@@ -23,12 +23,13 @@ namespace Login.ControlLibrary.Controls
 
         protected override void OnPaint(PaintEventArgs e)
         {
-            Pen aPen = new Pen(new SolidBrush(ForeColor));
+            Pen aPen = new Pen(ForeColor);
 		    aPen.Width = iLineSize;
            
-			// The end x subtracts both paddings. With width 200 and left and right padding of 10
-			// each, the line runs from 10 to 180.
-			e.Graphics.DrawLine(aPen, new Point(Padding.Left, Padding.Top), new Point(ClientRectangle.Width - Padding.Left - Padding.Right, Padding.Top));
+			// The line is inset by the left and right padding. With width 200 and padding of 10
+			// each, it runs from 10 to 190.
+			e.Graphics.DrawLine(aPen, new Point(Padding.Left, Padding.Top), new Point(ClientRectangle.Width - Padding.Right, Padding.Top));
+			aPen.Dispose();
 
             base.OnPaint(e);
         }

@@ -37,8 +37,8 @@ namespace JalnoVio.Forms.Wizards.JalnoVio
         }
 
        /// <summary>
-       /// Looks up processes by name without the ".exe" extension; only the first instance of each
-       /// name is kept.
+       /// Looks up processes by name without the ".exe" extension; every instance of each name is
+       /// kept, so Force Close ends them all.
        /// </summary>
        private List<Process> findRunningApps()
         {
@@ -49,23 +49,29 @@ namespace JalnoVio.Forms.Wizards.JalnoVio
                 Process[] processes = Process.GetProcessesByName(app);
                 if(processes.Length > 0)    // = openInstance found
                 {
-                    retVal.Add(processes[0]);   // should only be 1, however just to be save index 0
+                    retVal.AddRange(processes);
                 }
             }
 
             return retVal;
         }
 
-        /// <summary>
-        /// Only the first instance found per name is killed, so other instances with the same name
-        /// keep running.
-        /// </summary>
         private void closeAppInstances(List<Process> procList)
         {
             foreach(Process proc in procList)
             {
-                if(!proc.HasExited)  //shouldn't happen, still keep check
-                    proc.Kill();
+                try
+                {
+                    if(!proc.HasExited)  //shouldn't happen, still keep check
+                        proc.Kill();
+                }
+                catch (InvalidOperationException) { } // it exited after the check
+                catch (System.ComponentModel.Win32Exception ex)
+                {
+                    // Access denied: it still runs, so the list stays and Next stays disabled.
+                    parentForm.LogError(String.Format("Cannot close {0}: {1}", proc.ProcessName, ex.Message));
+                    return;
+                }
             }
 
             // Next is enabled without checking again that the processes have ended.

@@ -500,6 +500,7 @@ namespace JalnoVio.Forms.Wizards.JalnoVio
       }
       catch (Exception e) {
         System.Diagnostics.Trace.TraceError(e.Message);
+        if (objFileStream != null) objFileStream.Close();
       }
       return sha1ReturnValue;
     }
