@@ -156,7 +156,7 @@ namespace Login.ControlLibrary.Controls
 					// - 130, with y 15 and height 30.
 					Font hLicenseFont = new Font("Arial", 10, FontStyle.Bold, GraphicsUnit.Point);
 					using (hLicenseFont) {
-                        SolidBrush redBrush = new SolidBrush(Color.Gold);
+                        SolidBrush goldBrush = new SolidBrush(Color.Gold);
 
                         RectangleF Rectangle = new RectangleF(
                             ClientRectangle.Width - g.MeasureString(licenseExpiry, hLicenseFont).Width/2 - 30,
@@ -165,9 +165,9 @@ namespace Login.ControlLibrary.Controls
                             ClientRectangle.Height / 2);
                         StringFormat stringFormat = new StringFormat();
                         stringFormat.LineAlignment = StringAlignment.Center;
-                        g.FillRectangle(redBrush, System.Drawing.Rectangle.Round(Rectangle));
+                        g.FillRectangle(goldBrush, System.Drawing.Rectangle.Round(Rectangle));
 					    g.DrawString(licenseExpiry, hLicenseFont, Brushes.Blue, Rectangle, stringFormat);
-                        redBrush.Dispose();
+                        goldBrush.Dispose();
                         stringFormat.Dispose();
                     }
 				}

@@ -13,7 +13,7 @@ namespace Login.ControlLibrary.Controls
     /// </summary>
     public class WizardControl : UserControl
     {
-        private Color colorOrange = Color.FromArgb(153, 153, 153);
+        private Color colorAccent = Color.FromArgb(153, 153, 153);
         private Color colorActiveText = Color.FromArgb(51, 51, 51);
         private Color colorInactiveText = Color.FromArgb(204, 204, 204);
 
@@ -88,7 +88,7 @@ namespace Login.ControlLibrary.Controls
             if (this.Controls["Label" + ActiveStep.ToString()] != null)
             {
                 lbl = (Label)this.Controls["Label" + ActiveStep.ToString()];
-                lbl.BackColor = colorOrange;
+                lbl.BackColor = colorAccent;
                 lbl.ForeColor = Color.White;
             }
 
@@ -101,7 +101,7 @@ namespace Login.ControlLibrary.Controls
             Graphics g = e.Graphics;
 
             //Draw Dividing Line
-            Pen p = new Pen(colorOrange);
+            Pen p = new Pen(colorAccent);
             g.DrawLine(p, this.ClientRectangle.Width - p.Width, 0, this.ClientRectangle.Width - p.Width, this.ClientRectangle.Height);
             p.Dispose();
 
@@ -147,7 +147,7 @@ namespace Login.ControlLibrary.Controls
                 if (i == ActiveStep)
                 {
                     lbl.ForeColor = Color.White;
-                    lbl.BackColor = colorOrange;
+                    lbl.BackColor = colorAccent;
                 }
                 else
                 {

@@ -159,14 +159,14 @@ namespace JalnoVio.Forms.Wizards.JalnoVio
       if (Directory.Exists(JALDANIXShare + "_JALDANIX_Workloads" + Path.DirectorySeparatorChar + "Official Workloads")) {
         string tempDir = Environment.ExpandEnvironmentVariables(JALDANIXTemp);
         if (Directory.Exists(tempDir + "_JALDANIX_Workloads" + Path.DirectorySeparatorChar + "Official Workloads")) {
-          DirectoryInfo neWDI = new DirectoryInfo(tempDir + "_JALDANIX_Workloads" + Path.DirectorySeparatorChar + "Official Workloads");
+          DirectoryInfo newDi = new DirectoryInfo(tempDir + "_JALDANIX_Workloads" + Path.DirectorySeparatorChar + "Official Workloads");
           // A trailing separator is ensured below so that file names can be appended directly.
           DirectoryInfo oldDi = new DirectoryInfo(JALDANIXShare + "_JALDANIX_Workloads" + Path.DirectorySeparatorChar + "Official Workloads");
           string oldPath = oldDi.FullName;
           if (!oldPath.EndsWith(Path.DirectorySeparatorChar.ToString())) {
             oldPath = oldPath + @"\";
           }
-          foreach (var file in neWDI.GetFiles()) {
+          foreach (var file in newDi.GetFiles()) {
             string path = oldPath + file.Name;
             if (File.Exists(path)) {
               FileAttributes attributes1 = File.GetAttributes(path);
@@ -437,9 +437,9 @@ namespace JalnoVio.Forms.Wizards.JalnoVio
     }
 
     void GenerateHashes() {
-      DirectoryInfo rwrcks = new DirectoryInfo(Environment.ExpandEnvironmentVariables(JALDANIXTemp));
+      DirectoryInfo tempFolder = new DirectoryInfo(Environment.ExpandEnvironmentVariables(JALDANIXTemp));
       FileInfo[] FileArry;
-      FileArry = rwrcks.GetFiles("*", SearchOption.AllDirectories);
+      FileArry = tempFolder.GetFiles("*", SearchOption.AllDirectories);
 
       int max = FileArry.Length;
       int counter = 1;
