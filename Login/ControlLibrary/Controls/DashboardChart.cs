@@ -96,7 +96,7 @@ namespace Login.ControlLibrary.Controls
 
                 float fScale = 1;
                 if (MaxValue > 0)
-                    fScale = (float)(ClientRectangle.Height - iVerticalSpace) / (float)MaxValue;             
+                    fScale = (float)(ClientRectangle.Height - iVerticalSpace) / MaxValue;             
 
                 gp.StartFigure();
                 int iLength = bFirstPoint ? iBarsToDraw + 1 : iBarsToDraw;

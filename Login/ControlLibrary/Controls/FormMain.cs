@@ -181,7 +181,7 @@ namespace Login.ControlLibrary.Controls
                     }
 
                     // Call event
-                    if ((object)MenuItemPreChangedEvent != null)
+                    if (MenuItemPreChangedEvent != null)
                     {
                         // Fires after the old items are deactivated and before the new ones are
                         // activated, the path is rebuilt or the content is cleared.
@@ -221,7 +221,7 @@ namespace Login.ControlLibrary.Controls
                     pnlContent.Controls.Clear();
 
                     // Call event
-                    if ((object)MenuItemChangedEvent != null)
+                    if (MenuItemChangedEvent != null)
                     {
                         MenuItemChangedEvent(this);
                     }

@@ -38,7 +38,7 @@ namespace Login.ControlLibrary.Controls
 
         public MainMenuItem()
         {
-            this.Font = new Font("Segoe UI", 10, FontStyle.Regular, GraphicsUnit.Point); ;
+            this.Font = new Font("Segoe UI", 10, FontStyle.Regular, GraphicsUnit.Point);
             this.TabStop = true;
 
             rMouseTest = new GraphicsPath();

@@ -84,8 +84,7 @@ namespace JALDANIXTargetSetup.Forms.Wizards.VSItargetSetup
                 Convert.ToInt32(fP.step2.chkFlash.Checked),
                 Convert.ToInt32(fP.step2.chkJava.Checked),
                 Convert.ToInt32(fP.step2.chkRDPGROUP.Checked),
-                (fP.step2.chkRDPGROUP.Checked ? SanitizeArgument(fP.step2.txtGroup.Text) : "" ),
-                (fP.step2.chkRDPGROUP.Checked ? fP.step2.txtGroup.Text : null)
+                (fP.step2.chkRDPGROUP.Checked ? SanitizeArgument(fP.step2.txtGroup.Text) : "" )
              );
             
             process.StartInfo.UseShellExecute = true;

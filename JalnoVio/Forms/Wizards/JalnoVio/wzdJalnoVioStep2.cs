@@ -101,8 +101,6 @@ namespace JalnoVio.Forms.Wizards.JalnoVio
         /// </summary>
         public bool isShareWritable(string item)
         {
-            frmWizard parentForm = this.parentForm;
-
             if (parentForm == null)
                 return true;
 
@@ -121,8 +119,7 @@ namespace JalnoVio.Forms.Wizards.JalnoVio
 
                 parentForm.LogText(string.Format("Generating an unique filename to check if location {0} is writeable.", item));
                 // Maak een unieke filename die we wegschrijven
-                Guid unqGUID = Guid.NewGuid();
-                string unqGUIDString = unqGUID.ToString();
+                string unqGUIDString = Guid.NewGuid().ToString();
 
                 parentForm.LogText(string.Format("Generated filename {0}.", unqGUIDString));
 
@@ -241,7 +238,6 @@ namespace JalnoVio.Forms.Wizards.JalnoVio
             else
             {
                 unset();
-                frmWizard parentForm = this.parentForm;
                 if (parentForm == null)
                     return;
                 String validShare = item.SharedPath;
@@ -358,8 +354,6 @@ namespace JalnoVio.Forms.Wizards.JalnoVio
 
             // Requires parentForm to be set; the logging below throws a NullReferenceException
             // otherwise.
-            frmWizard parentForm = this.parentForm;
-            
             // Eerst kijken we of dit een bestaande VSIshare is...
             parentForm.LogText(string.Format("Checking if {0} is an existing JALDANIX Share.", item));
 

@@ -10,7 +10,6 @@ using System.Collections.Generic;
 using Microsoft.Win32;
 using System.Security.Cryptography;
 using System.Management;
-using System.Windows.Forms;
 namespace JalnoVio.Forms.Wizards.JalnoVio
 {
   public class wzdJalnoVioStep3 : Login.ControlLibrary.Controls.WizardForm {
@@ -86,17 +85,14 @@ namespace JalnoVio.Forms.Wizards.JalnoVio
         var JALDANIXShareLocation = parentForm.JALDANIXShare + Path.DirectorySeparatorChar + "_JALDANIX_ManagementConsole" + Path.DirectorySeparatorChar;
         CreateShortcut(StartMenuJALDANIXLocation, JALDANIXShareLocation, "Login JALDANIX Management Console.exe", "Login JALDANIX Management Console", "JALDANIX MC");
 
-        var StartMenuJALDANIXLocation2 = Environment.GetFolderPath(Environment.SpecialFolder.StartMenu) + Path.DirectorySeparatorChar + "Login JALDANIX";
         var JALDANIXShareLocation2 = parentForm.JALDANIXShare + Path.DirectorySeparatorChar + "_JALDANIX_Binaries" + Path.DirectorySeparatorChar + "Analyzer" + Path.DirectorySeparatorChar;
-        CreateShortcut(StartMenuJALDANIXLocation2, JALDANIXShareLocation2, "Login JALDANIX Analyzer.exe", "Login JALDANIX Analyzer", "JALDANIX Anlyzer");
+        CreateShortcut(StartMenuJALDANIXLocation, JALDANIXShareLocation2, "Login JALDANIX Analyzer.exe", "Login JALDANIX Analyzer", "JALDANIX Anlyzer");
 
-        var StartMenuJALDANIXLocation3 = Environment.GetFolderPath(Environment.SpecialFolder.StartMenu) + Path.DirectorySeparatorChar + "Login JALDANIX";
         var JALDANIXShareLocation3 = parentForm.JALDANIXShare + Path.DirectorySeparatorChar + "_JALDANIX_Binaries" + Path.DirectorySeparatorChar + "Launcher" + Path.DirectorySeparatorChar;
-        CreateShortcut(StartMenuJALDANIXLocation3, JALDANIXShareLocation3, "Agent.exe", "Login JALDANIX Launcher Agent", "Launcher");
+        CreateShortcut(StartMenuJALDANIXLocation, JALDANIXShareLocation3, "Agent.exe", "Login JALDANIX Launcher Agent", "Launcher");
 
-        var StartMenuJALDANIXLocation4 = Environment.GetFolderPath(Environment.SpecialFolder.StartMenu) + Path.DirectorySeparatorChar + "Login JALDANIX";
         var JALDANIXShareLocation4 = parentForm.JALDANIXShare + Path.DirectorySeparatorChar + "_JALDANIX_Binaries" + Path.DirectorySeparatorChar + "Launcher" + Path.DirectorySeparatorChar;
-        CreateShortcut(StartMenuJALDANIXLocation4, JALDANIXShareLocation4, "SessionMonitor.exe", "Login JALDANIX SessionMonitor", "JALDANIX Session Monitor");
+        CreateShortcut(StartMenuJALDANIXLocation, JALDANIXShareLocation4, "SessionMonitor.exe", "Login JALDANIX SessionMonitor", "JALDANIX Session Monitor");
 
       }
       DisplayWarnings();
@@ -146,7 +142,6 @@ namespace JalnoVio.Forms.Wizards.JalnoVio
       foreach (string file in Directory.GetFiles(pFolderPath)) {
 
         string pathName = Path.Combine(pFolderPath, file);
-        FileInfo myFileInfo = new FileInfo(pathName);
         File.SetAttributes(pathName, FileAttributes.Normal);
         File.Delete(file);
 
@@ -221,7 +216,7 @@ namespace JalnoVio.Forms.Wizards.JalnoVio
     }
     public void InstallShare() {
       try {
-        frmWizard frm = (frmWizard)this.parentForm;
+        frmWizard frm = this.parentForm;
         JALDANIXShare = frm.JALDANIXShare;
 
         // Make sure our share ends with a backslash
@@ -265,7 +260,7 @@ namespace JalnoVio.Forms.Wizards.JalnoVio
         // Unpack embedded resources
         frm.LogText(string.Format("Unpacking installation resources to {0}", Environment.ExpandEnvironmentVariables(JALDANIXTemp)));
         setStatus(string.Format("Unpacking installation resources to {0}", Environment.ExpandEnvironmentVariables(JALDANIXTemp)));
-        fl.NameSpace(Environment.ExpandEnvironmentVariables(JALDANIXTemp)).CopyHere(fl.NameSpace(@Environment.ExpandEnvironmentVariables(JALDANIXTemp) + "JALDANIXShare.zip").Items(), 1044);
+        fl.NameSpace(Environment.ExpandEnvironmentVariables(JALDANIXTemp)).CopyHere(fl.NameSpace(Environment.ExpandEnvironmentVariables(JALDANIXTemp) + "JALDANIXShare.zip").Items(), 1044);
         frm.LogText(string.Format("Successfully unpacked installation resources to {0}.", Environment.ExpandEnvironmentVariables(JALDANIXTemp)));
 
         // Generate Hashes
@@ -290,7 +285,7 @@ namespace JalnoVio.Forms.Wizards.JalnoVio
 
         frm.LogText(string.Format("Copying files from {1} to {0}.", JALDANIXShare, Environment.ExpandEnvironmentVariables(JALDANIXTemp)));
         setStatus(string.Format("Copying files from {1} to {0}.", JALDANIXShare, Environment.ExpandEnvironmentVariables(JALDANIXTemp)));
-        fl.NameSpace((Environment.ExpandEnvironmentVariables(JALDANIXShare))).CopyHere(fl.NameSpace(Environment.ExpandEnvironmentVariables(JALDANIXTemp)).Items(), 20);
+        fl.NameSpace(Environment.ExpandEnvironmentVariables(JALDANIXShare)).CopyHere(fl.NameSpace(Environment.ExpandEnvironmentVariables(JALDANIXTemp)).Items(), 20);
         frm.LogText(string.Format("Done copying files from {1} to {0}.", JALDANIXShare, Environment.ExpandEnvironmentVariables(JALDANIXTemp)));
 
         frm.LogText(string.Format("Deleting temporary directory {0}.", Environment.ExpandEnvironmentVariables(JALDANIXTemp)));
@@ -312,7 +307,7 @@ namespace JalnoVio.Forms.Wizards.JalnoVio
         this.setStatus("Installation complete");
       }
       catch (Exception ex) {
-        frmWizard frm = (frmWizard)this.parentForm;
+        frmWizard frm = this.parentForm;
         this.setStatus(String.Format("Error occured: {0}. Check the log in %temp%\\JALDANIX", ex.Message));
         frm.LogText(String.Format("Error occured: {0}", ex.Message));
         frm.LogText(String.Format("Stack Trace: {0}", ex.StackTrace));
@@ -384,7 +379,7 @@ namespace JalnoVio.Forms.Wizards.JalnoVio
     /// in InstallShare throw, and its catch reports the error.
     /// </summary>
     void extractResource() {
-      frmWizard frm = (frmWizard)this.parentForm;
+      frmWizard frm = this.parentForm;
       try {
         frm.LogText(string.Format("Extracting installation files."));
 
@@ -452,9 +447,8 @@ namespace JalnoVio.Forms.Wizards.JalnoVio
         //loop through the files to process them
         parentForm.LogText(String.Format(" item.FullName: {0}", item.FullName));
         parentForm.LogText(String.Format(" JALDANIXTemp: {0}", JALDANIXTemp));
-        DirectoryInfo dirInfo = new DirectoryInfo(Environment.ExpandEnvironmentVariables(JALDANIXTemp));
-        parentForm.LogText(String.Format(" rwrcks.FullName: {0}", dirInfo.FullName));
-        string relativePath = item.FullName.Substring(dirInfo.FullName.Length);
+        parentForm.LogText(String.Format(" rwrcks.FullName: {0}", tempFolder.FullName));
+        string relativePath = item.FullName.Substring(tempFolder.FullName.Length);
         parentForm.LogText(String.Format(" relativePath: {0}", relativePath));
 
         // Ignore ZIP file
