@@ -552,7 +552,7 @@ namespace Login.ControlLibrary.Controls
 				{
 					// Position main menu items
 					Item.Location = new Point(iLeftShift, iMainStacker);
-					Item.Size = new Size(iMainMenuWidth - iLeftShift + 10, 25);
+					Item.Size = new Size(iMainMenuWidth - iLeftShift + 10, iHeight);
 
                     // Add event
                     Item.Click += Item_Click;
@@ -573,7 +573,7 @@ namespace Login.ControlLibrary.Controls
 						{
 							// Position submenu items
 							SubItem.Location = new Point(iLeftShift, iMainStacker);
-							SubItem.Size = new Size(iMainMenuWidth - iLeftShift + 10, 25);
+							SubItem.Size = new Size(iMainMenuWidth - iLeftShift + 10, iHeight);
 
                             // Add event
                             SubItem.Click += SubItem_Click;

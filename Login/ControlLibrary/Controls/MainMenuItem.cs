@@ -169,8 +169,8 @@ namespace Login.ControlLibrary.Controls
                 pActiveArrow.StartFigure();
                 // The arrow tip sits on the right edge, with a base 10 px tall around the middle.
                 // At 162 x 25 the points are (157,7), (162,12) and (157,17).
-                pActiveArrow.AddLine(this.ClientRectangle.Width - iArrowWidth, (this.ClientRectangle.Height / 2) - 5, this.ClientRectangle.Width, this.ClientRectangle.Height / 2);
-                pActiveArrow.AddLine(this.ClientRectangle.Width, this.ClientRectangle.Height / 2, this.ClientRectangle.Width - iArrowWidth, (this.ClientRectangle.Height / 2) + 5);
+                pActiveArrow.AddLine(this.ClientRectangle.Width - iArrowWidth, (this.ClientRectangle.Height / 2) - iArrowHeight / 2, this.ClientRectangle.Width, this.ClientRectangle.Height / 2);
+                pActiveArrow.AddLine(this.ClientRectangle.Width, this.ClientRectangle.Height / 2, this.ClientRectangle.Width - iArrowWidth, (this.ClientRectangle.Height / 2) + iArrowHeight / 2);
                 pActiveArrow.CloseFigure();
                 using (SolidBrush fill = new SolidBrush(Color.FromArgb(102, 102, 102)))
                     g.FillPath(fill, pActiveArrow);

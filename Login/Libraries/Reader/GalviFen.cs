@@ -40,7 +40,7 @@ namespace Login.Libraries.Reader {
 
         public static List<string> GetKeys(string iniFile, string category) {
             var allsections = new byte[2048];
-            GetPrivateProfileSection(category, allsections, 2048, iniFile);
+            GetPrivateProfileSection(category, allsections, allsections.Length, iniFile);
             // The API returns "key=value" entries separated by NUL; trimming NULs drops the unused
             // tail of the 2048-byte buffer before splitting.
             var tab = Encoding.ASCII.GetString(allsections).Trim(new[] {'\0'}).Split('\0');
