@@ -447,7 +447,7 @@ namespace JalnoVio.Forms.Wizards.JalnoVio
         //loop through the files to process them
         parentForm.LogText(String.Format(" item.FullName: {0}", item.FullName));
         parentForm.LogText(String.Format(" JALDANIXTemp: {0}", JALDANIXTemp));
-        parentForm.LogText(String.Format(" rwrcks.FullName: {0}", tempFolder.FullName));
+        parentForm.LogText(String.Format(" tempFolder.FullName: {0}", tempFolder.FullName));
         string relativePath = item.FullName.Substring(tempFolder.FullName.Length);
         parentForm.LogText(String.Format(" relativePath: {0}", relativePath));
 
